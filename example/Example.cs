@@ -10,6 +10,8 @@ public class Example
 
 	public TerrainSpawner spawner;
 
+	GameObject car;
+
 	public static void Main()
 	{
 		Example example = new Example();
@@ -44,6 +46,8 @@ public class Example
 		{
 			Wire(player, mark, Put(mark).transform);
 		}
+		car = player.car.gameObject;
+		car.AddComponent<crash>();
 		player.plane.gameObject.AddComponent<Animation>();
 		player.cam.gameObject.AddComponent<Animation>();
 		spawner = Put("terrain").AddComponent<TerrainSpawner>();
@@ -84,7 +88,7 @@ public class Example
 	}
 
 	/// <summary>
-	/// [N] wait, [N] touch X Y PHASE, [N] click X Y: N frames (1 when left out) with that input;
+	/// [N] wait, [N] touch X Y PHASE, [N] click X Y, [N] hit: N frames (1 when left out) with that input;
 	/// tilt X and dt S: from the next frame on; show: the shown objects.
 	/// </summary>
 	public void Command(string line)
@@ -95,6 +99,7 @@ public class Example
 		frames = at == 1 ? frames : 1;
 		Touch[] touches = new Touch[0];
 		Vector2? click = null;
+		bool hit = false;
 		try
 		{
 			switch (words[at])
@@ -106,6 +111,9 @@ public class Example
 					break;
 				case "click":
 					click = new Vector2(Number(words[at + 1]), Number(words[at + 2]));
+					break;
+				case "hit":
+					hit = true;
 					break;
 				case "tilt":
 					Input.acceleration = new Vector3(Number(words[at + 1]), 0, 0);
@@ -129,6 +137,11 @@ public class Example
 		{
 			Input.touches = touches;
 			GUI.click = click;
+			// The stand-in for the engine's physics: it reports that the car collided.
+			if (hit)
+			{
+				car.SendMessage("OnCollisionEnter");
+			}
 			Scene.Frame();
 		}
 	}

@@ -81,6 +81,31 @@ public class JobTests
 	}
 
 	[Fact]
+	public void ACollisionEndsTheRunAndOnlyAHigherScoreIsKept()
+	{
+		Type("hit");
+		Assert.Equal(0, start.pos);
+		string[] run = { "touch 300 100 Began", "100 touch 1000 300 Stationary", "hit" };
+		Type(run);
+		string score = game.player.score.text;
+		Assert.Equal(" score : " + score, game.player.highscore.text);
+		Assert.Equal("Home", game.player.tap.text);
+		Assert.True(game.player.nhs.active);
+		Assert.Equal(0.2f, game.player.audio.volume);
+		Assert.Contains("plane plays down", output.ToString());
+		Type("touch 300 481 Began");
+		Assert.Contains("OpenURL market://details?id=example.app.second", output.ToString());
+		Assert.Equal(2, start.pos);
+		Type("touch 300 480 Began", "wait");
+		Assert.Equal("HighScore : " + score, game.player.highscore.text);
+		Assert.False(game.player.nhs.active);
+		// The same run again ties the saved score.
+		Type(run);
+		Assert.Equal(" score : " + score, game.player.highscore.text);
+		Assert.False(game.player.nhs.active);
+	}
+
+	[Fact]
 	public void TerrainFollowsTheStage()
 	{
 		foreach ((int t, int variant, string backdrop) in new[] { (4, 1, "BackgroundTexture[1-5]"), (5, 4, null), (15, 3, null), (25, 2, "BackgroundTexture6") })
@@ -137,6 +162,8 @@ public class JobTests
 		Type("dt 0.5", "20 wait");
 		Assert.All(Obstacles(), go => Assert.True(go.transform.position.z + 30 >= game.player.transform.position.z));
 		Assert.DoesNotContain(copies[0], Scene.objects);
+		Type("hit", "touch 300 100 Began");
+		Assert.Empty(Obstacles());
 	}
 
 	[Fact]
