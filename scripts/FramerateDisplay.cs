@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class FramerateDisplay : MonoBehaviour
@@ -39,11 +37,11 @@ public class FramerateDisplay : MonoBehaviour
 		}
 		else
 		{
-			this.m_lastFramerate = UnityBuiltins.parseFloat(this.m_frameCounter / this.m_timeCounter);
+			this.m_lastFramerate = this.m_frameCounter / this.m_timeCounter;
 			this.m_frameCounter = 0;
 			this.m_timeCounter = 0f;
 		}
-		this.FramerateText.text = RuntimeServices.op_Addition(string.Empty, (object)this.m_lastFramerate);
+		this.FramerateText.text = string.Empty + this.m_lastFramerate;
 		return;
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class TerrainSpawner : MonoBehaviour
@@ -124,7 +123,7 @@ public class TerrainSpawner : MonoBehaviour
 		// first one. The gap then steps on by 300.
 		if (TerrainSpawner.SpawnedTerrainCount < 1 && start.pos == 1)
 		{
-			Transform transform = ((Transform)(UnityEngine.Object.Instantiate(this.terrain, new Vector3(this.terrain.transform.position.x, this.terrain.transform.position.y, this.TerrainGap), Quaternion.Euler((float)0, (float)0, (float)0))));
+			Transform transform = (Transform)UnityEngine.Object.Instantiate(this.terrain, new Vector3(this.terrain.transform.position.x, this.terrain.transform.position.y, this.TerrainGap), Quaternion.identity);
 			transform.active = true;
 			this.TerrainGap = this.TerrainGap + 300;
 			TerrainSpawner.SpawnedTerrainCount = TerrainSpawner.SpawnedTerrainCount + 1;

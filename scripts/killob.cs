@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class killob : MonoBehaviour
@@ -19,7 +17,7 @@ public class killob : MonoBehaviour
 
 	public void Update()
 	{
-		this.transform.Translate(Vector3.forward*Time.deltaTime*((float)this.Speed));
+		this.transform.Translate(Vector3.forward*Time.deltaTime*this.Speed);
 		// Removed once its z is more than 30 units behind the player, or when pos returns to 0.
 		if (start.pos == 0 || !(this.transform.position.z + 30 >= this.player.transform.position.z))
 		{

@@ -76,23 +76,23 @@ public class obstacle : MonoBehaviour
 					this.RandomRoll = UnityEngine.Random.Range(0, 50);
 					if (this.RandomRoll < 10)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab1, new Vector3((float)(-18), (float)(-12), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab1, new Vector3(-18, -12, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 20)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab2, new Vector3((float)(-18), (float)(-10.7f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab2, new Vector3(-18, -10.7f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 30)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab3, new Vector3((float)(-18), (float)(-11.2f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab3, new Vector3(-18, -11.2f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 40)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab4, new Vector3((float)(-18), (float)(-11.2f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab4, new Vector3(-18, -11.2f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 50)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3((float)(-18), (float)(-8), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3(-18, -8, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 				}
 				if (num != 2 && num2 != 2)
@@ -101,23 +101,23 @@ public class obstacle : MonoBehaviour
 					this.RandomRoll = UnityEngine.Random.Range(0, 50);
 					if (this.RandomRoll < 10)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab1, new Vector3((float)(-6), (float)(-12), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab1, new Vector3(-6, -12, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 20)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab2, new Vector3((float)(-6), (float)(-10.7f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab2, new Vector3(-6, -10.7f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 30)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab3, new Vector3((float)(-6), (float)(-11.2f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab3, new Vector3(-6, -11.2f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 40)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab4, new Vector3((float)(-6), (float)(-11.2f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab4, new Vector3(-6, -11.2f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 50)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3((float)(-6), (float)(-8), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3(-6, -8, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 				}
 				if (num != 3 && num2 != 3)
@@ -126,23 +126,23 @@ public class obstacle : MonoBehaviour
 					this.RandomRoll = UnityEngine.Random.Range(0, 50);
 					if (this.RandomRoll < 10)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab1, new Vector3(6, (float)(-12), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab1, new Vector3(6, -12, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 20)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab2, new Vector3(6, (float)(-10.7f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab2, new Vector3(6, -10.7f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 30)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab3, new Vector3(6, (float)(-11.2f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab3, new Vector3(6, -11.2f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 40)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab4, new Vector3(6, (float)(-11.2f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab4, new Vector3(6, -11.2f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 50)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3(6, (float)(-8), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3(6, -8, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 				}
 				if (num != 4 && num2 != 4)
@@ -151,23 +151,23 @@ public class obstacle : MonoBehaviour
 					this.RandomRoll = UnityEngine.Random.Range(0, 50);
 					if (this.RandomRoll < 10)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab1, new Vector3(18, (float)(-12), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab1, new Vector3(18, -12, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 20)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab2, new Vector3(18, (float)(-10.7f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab2, new Vector3(18, -10.7f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 30)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab3, new Vector3(18, (float)(-11.2f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab3, new Vector3(18, -11.2f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 40)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab4, new Vector3(18, (float)(-11.2f), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab4, new Vector3(18, -11.2f, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 					else if (this.RandomRoll < 50)
 					{
-						this.SpawnedObstacle = ((Transform)(UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3(18, (float)(-8), (float)this.gap), Quaternion.Euler((float)0, (float)180, (float)0))));
+						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3(18, -8, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 				}
 				// The next row goes 150 further on, however many obstacles this row received.

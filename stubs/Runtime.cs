@@ -1,19 +1,9 @@
-// A stand-in for the Boo and UnityScript runtime helpers that the scripts call, not those runtimes.
+// A stand-in for the UnityScript runtime helper that the scripts call, not that runtime.
 namespace UnityScript.Lang
 {
 	public static class UnityBuiltins
 	{
-		public static float parseFloat(float value) => value;
-
 		/// <summary>The whole part.</summary>
 		public static int parseInt(float value) => (int)value;
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string lhs, object rhs) => lhs + rhs;
 	}
 }
