@@ -89,20 +89,20 @@ public class TerrainSpawner : MonoBehaviour
 			else
 			{
 				// Each texture covers 10 of the 50 values, a one-in-five chance.
-				int num = UnityEngine.Random.Range(0, 50);
-				if (num < 10)
+				int backdropRoll = UnityEngine.Random.Range(0, 50);
+				if (backdropRoll < 10)
 				{
 					this.Background.renderer.material.mainTexture = this.BackgroundTexture1;
 				}
-				else if (num < 20)
+				else if (backdropRoll < 20)
 				{
 					this.Background.renderer.material.mainTexture = this.BackgroundTexture2;
 				}
-				else if (num < 30)
+				else if (backdropRoll < 30)
 				{
 					this.Background.renderer.material.mainTexture = this.BackgroundTexture3;
 				}
-				else if (num < 40)
+				else if (backdropRoll < 40)
 				{
 					this.Background.renderer.material.mainTexture = this.BackgroundTexture4;
 				}
@@ -123,8 +123,8 @@ public class TerrainSpawner : MonoBehaviour
 		// first one. The gap then steps on by 300.
 		if (TerrainSpawner.SpawnedTerrainCount < 1 && start.pos == 1)
 		{
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(this.terrain, new Vector3(this.terrain.transform.position.x, this.terrain.transform.position.y, this.TerrainGap), Quaternion.identity);
-			transform.active = true;
+			Transform copy = (Transform)UnityEngine.Object.Instantiate(this.terrain, new Vector3(this.terrain.transform.position.x, this.terrain.transform.position.y, this.TerrainGap), Quaternion.identity);
+			copy.active = true;
 			this.TerrainGap = this.TerrainGap + 300;
 			TerrainSpawner.SpawnedTerrainCount = TerrainSpawner.SpawnedTerrainCount + 1;
 		}

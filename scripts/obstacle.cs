@@ -62,11 +62,11 @@ public class obstacle : MonoBehaviour
 				this.ObstacleCount = this.ObstacleCount + 1;
 				// Both picks are lanes 1 to 4, and the lanes they name stay empty. Equal picks
 				// leave one free lane and three obstacles. Different picks leave two free lanes.
-				int num = UnityEngine.Random.Range(1, 5);
-				int num2 = UnityEngine.Random.Range(1, 5);
+				int freeLane1 = UnityEngine.Random.Range(1, 5);
+				int freeLane2 = UnityEngine.Random.Range(1, 5);
 				// Lanes sit at x = -18, -6, 6 and 18. Every obstacle is turned 180 degrees about
 				// y.
-				if (num != 1 && num2 != 1)
+				if (freeLane1 != 1 && freeLane2 != 1)
 				{
 					// Each lane gets its own jitter of -30 to 29, so a row at 400 spreads over 370
 					// to 429.
@@ -95,7 +95,7 @@ public class obstacle : MonoBehaviour
 						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3(-18, -8, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 				}
-				if (num != 2 && num2 != 2)
+				if (freeLane1 != 2 && freeLane2 != 2)
 				{
 					this.gap = this.sgap + UnityEngine.Random.Range(-30, 30);
 					this.RandomRoll = UnityEngine.Random.Range(0, 50);
@@ -120,7 +120,7 @@ public class obstacle : MonoBehaviour
 						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3(-6, -8, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 				}
-				if (num != 3 && num2 != 3)
+				if (freeLane1 != 3 && freeLane2 != 3)
 				{
 					this.gap = this.sgap + UnityEngine.Random.Range(-30, 30);
 					this.RandomRoll = UnityEngine.Random.Range(0, 50);
@@ -145,7 +145,7 @@ public class obstacle : MonoBehaviour
 						this.SpawnedObstacle = (Transform)UnityEngine.Object.Instantiate(this.ObstaclePrefab5, new Vector3(6, -8, this.gap), Quaternion.Euler(0, 180, 0));
 					}
 				}
-				if (num != 4 && num2 != 4)
+				if (freeLane1 != 4 && freeLane2 != 4)
 				{
 					this.gap = this.sgap + UnityEngine.Random.Range(-30, 30);
 					this.RandomRoll = UnityEngine.Random.Range(0, 50);

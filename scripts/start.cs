@@ -90,15 +90,15 @@ public class start : UnityEngine.MonoBehaviour
 			dac.active = false;
 			speed = 35;
 		}
-		UnityEngine.Touch n;
+		UnityEngine.Touch menuTouch;
 		if (UnityEngine.Input.touchCount > 0 && npos == 20)
 		{
-			n = UnityEngine.Input.touches[0];
-			if (n.phase == UnityEngine.TouchPhase.Began)
+			menuTouch = UnityEngine.Input.touches[0];
+			if (menuTouch.phase == UnityEngine.TouchPhase.Began)
 			{
 				// Touches above two thirds of the screen height open the store page. Anything
 				// lower starts the run.
-				if (!(n.position.y <= (UnityEngine.Screen.height * 2 / 3)))
+				if (!(menuTouch.position.y <= (UnityEngine.Screen.height * 2 / 3)))
 				{
 					UnityEngine.Application.OpenURL("market://details?id=example.app.first");
 				}
@@ -109,7 +109,7 @@ public class start : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		UnityEngine.Touch o;
+		UnityEngine.Touch raceTouch;
 		if (pos == 1)
 		{
 			if (npos == 1)
@@ -130,10 +130,10 @@ public class start : UnityEngine.MonoBehaviour
 			}
 			if (UnityEngine.Input.touchCount > 0)
 			{
-				o = UnityEngine.Input.touches[0];
-				if (!(o.position.x <= (UnityEngine.Screen.width / 2)))
+				raceTouch = UnityEngine.Input.touches[0];
+				if (!(raceTouch.position.x <= (UnityEngine.Screen.width / 2)))
 				{
-					if (o.phase == UnityEngine.TouchPhase.Stationary || o.phase == UnityEngine.TouchPhase.Moved)
+					if (raceTouch.phase == UnityEngine.TouchPhase.Stationary || raceTouch.phase == UnityEngine.TouchPhase.Moved)
 					{
 						a.active = true;
 						taps = true;
@@ -144,7 +144,7 @@ public class start : UnityEngine.MonoBehaviour
 							speed += 0.5f;
 						}
 					}
-					if (o.phase == UnityEngine.TouchPhase.Ended)
+					if (raceTouch.phase == UnityEngine.TouchPhase.Ended)
 					{
 						a.active = false;
 						taps = false;
@@ -152,7 +152,7 @@ public class start : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					if (o.phase == UnityEngine.TouchPhase.Stationary || o.phase == UnityEngine.TouchPhase.Moved)
+					if (raceTouch.phase == UnityEngine.TouchPhase.Stationary || raceTouch.phase == UnityEngine.TouchPhase.Moved)
 					{
 						taps = false;
 						if (!(speed <= 25))
@@ -160,7 +160,7 @@ public class start : UnityEngine.MonoBehaviour
 							speed -= 3;
 						}
 					}
-					if (o.phase == UnityEngine.TouchPhase.Ended)
+					if (raceTouch.phase == UnityEngine.TouchPhase.Ended)
 					{
 						speed = 35;
 					}
@@ -187,7 +187,7 @@ public class start : UnityEngine.MonoBehaviour
 			// The score is the whole-unit forward distance, measured from z 0 after the reset.
 			hs = UnityScript.Lang.UnityBuiltins.parseInt(transform.position.z);
 		}
-		UnityEngine.Touch p;
+		UnityEngine.Touch gameOverTouch;
 		if (pos == 2)
 		{
 			if (npos == 2)
@@ -212,10 +212,10 @@ public class start : UnityEngine.MonoBehaviour
 			}
 			if (UnityEngine.Input.touchCount > 0 && npos == 11)
 			{
-				p = UnityEngine.Input.touches[0];
-				if (p.phase == UnityEngine.TouchPhase.Began)
+				gameOverTouch = UnityEngine.Input.touches[0];
+				if (gameOverTouch.phase == UnityEngine.TouchPhase.Began)
 				{
-					if (!(p.position.y <= (UnityEngine.Screen.height * 2 / 3)))
+					if (!(gameOverTouch.position.y <= (UnityEngine.Screen.height * 2 / 3)))
 					{
 						UnityEngine.Application.OpenURL("market://details?id=example.app.second");
 					}
