@@ -63,14 +63,14 @@ public class TerrainSpawner : MonoBehaviour
 			this.TerrainVariant3.active = false;
 			this.TerrainVariant4.active = false;
 			this.once = false;
-			// t below 5 uses variant 1 with a random backdrop. 5 to 14 uses variant 4, and 15 to
+			// A stage below 5 uses variant 1 with a random backdrop. 5 to 14 uses variant 4, and 15 to
 			// 24 uses variant 3, both with the backdrop left hidden. 25 and up uses variant 2 with
 			// backdrop 6.
-			if (start.t >= 5)
+			if (start.stage >= 5)
 			{
-				if (start.t >= 15)
+				if (start.stage >= 15)
 				{
-					if (start.t >= 25)
+					if (start.stage >= 25)
 					{
 						this.Background.renderer.material.mainTexture = this.BackgroundTexture6;
 						this.Background.active = true;

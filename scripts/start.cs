@@ -9,7 +9,7 @@ public class start : UnityEngine.MonoBehaviour
 	public static int pos;
 
 	[System.NonSerialized]
-	public static int t;
+	public static int stage;
 
 	[System.NonSerialized]
 	public static int npos;
@@ -76,7 +76,7 @@ public class start : UnityEngine.MonoBehaviour
 			a.active = false;
 			cam.animation.Stop();
 			audio.volume = 0.4f;
-			t = UnityEngine.Random.Range(0, 30);
+			stage = UnityEngine.Random.Range(0, 30);
 			taps = false;
 			npos = 20;
 			plane.transform.localPosition = new UnityEngine.Vector3(0.0f, 0.1879857f, 1.380944f);

@@ -35,7 +35,7 @@ public class JobTests
 	[Fact]
 	public void MenuIsSetUpOnceOnEntry()
 	{
-		Assert.InRange(start.t, 0, 29);
+		Assert.InRange(start.stage, 0, 29);
 		Assert.Equal(35, start.speed);
 		Assert.Equal("HighScore : 0", game.player.highscore.text);
 		Assert.Equal("Tap To Play", game.player.tap.text);
@@ -43,9 +43,9 @@ public class JobTests
 		Assert.Contains("cam stops", output.ToString());
 		Assert.Equal(0.4f, game.player.audio.volume);
 		Assert.Equal(-10, game.player.transform.position.y);
-		start.t = 99;
+		start.stage = 99;
 		Type("wait");
-		Assert.Equal(99, start.t);
+		Assert.Equal(99, start.stage);
 	}
 
 	[Fact]
@@ -108,10 +108,10 @@ public class JobTests
 	[Fact]
 	public void TerrainFollowsTheStage()
 	{
-		foreach ((int t, int variant, string backdrop) in new[] { (4, 1, "BackgroundTexture[1-5]"), (5, 4, null), (15, 3, null), (25, 2, "BackgroundTexture6") })
+		foreach ((int stage, int variant, string backdrop) in new[] { (4, 1, "BackgroundTexture[1-5]"), (5, 4, null), (15, 3, null), (25, 2, "BackgroundTexture6") })
 		{
 			game = new Example();
-			start.t = t;
+			start.stage = stage;
 			Type("touch 300 100 Began", "3 wait");
 			TerrainSpawner spawner = game.spawner;
 			Assert.Same(new[] { spawner.TerrainVariant1, spawner.TerrainVariant2, spawner.TerrainVariant3, spawner.TerrainVariant4 }[variant - 1], spawner.terrain);
